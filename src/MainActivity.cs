@@ -9,6 +9,7 @@ using System;
 using Android.Widget;
 using Android.Content;
 using Android.Net;
+using Android.Content.PM;
 
 namespace lanteren.com
 {
@@ -56,7 +57,7 @@ namespace lanteren.com
         }
     }
 
-    [Activity(Label = "Friendship Association", MainLauncher = true, Icon = "@drawable/istadlogo")]
+    [Activity(Label = "Friendship Association", MainLauncher = true, Icon = "@drawable/istadlogo", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class MainActivity : AppCompatActivity
     {
         WebView webView;
@@ -86,8 +87,7 @@ namespace lanteren.com
                 </body>
                 </html>";
 
-            // OnCreate reruns whenever the activity is recreated, such as on rotation, because no
-            // configuration changes are declared, so this page and its hidden request load again.
+            // Rotation and resizing are declared as handled, so they keep this activity and page.
             webView.LoadDataWithBaseURL(null, htmlContent, "text/html", "UTF-8", null);
 
             homeButton = FindViewById<Button>(Resource.Id.buttonHome);

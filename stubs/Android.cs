@@ -1,4 +1,4 @@
-// Stand-in for Android, AndroidX and Xamarin.Essentials, which do not run here: a plain device that prints what it would show.
+// Stand-in for Android, AndroidX and Xamarin.Essentials: a plain device that prints what it would show.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -9,7 +9,7 @@ using Android.Webkit;
 
 namespace Android.OS { public class Bundle { } }
 namespace Android.Runtime { public class GeneratedEnumAttribute : Attribute { } }
-namespace Android.Content.PM { public enum Permission { Denied = -1, Granted = 0 } }
+namespace Android.Content.PM { public enum Permission { } public enum ConfigChanges { Orientation = 128, ScreenSize = 1024 } }
 namespace Android.Net { public class Uri { string text; public static Uri Parse(string uriString) => new Uri { text = uriString }; public override string ToString() => text; } }
 
 namespace Android.Content
@@ -65,7 +65,7 @@ namespace Android.Webkit
 
 namespace Android.App
 {
-    public class ActivityAttribute : Attribute { public string Label { get; set; } public bool MainLauncher { get; set; } public string Icon { get; set; } }
+    public class ActivityAttribute : Attribute { public string Label { get; set; } public bool MainLauncher { get; set; } public string Icon { get; set; } public ConfigChanges ConfigurationChanges { get; set; } }
 
     public class Activity : Context
     {
