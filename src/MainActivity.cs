@@ -87,7 +87,6 @@ namespace lanteren.com
                 </body>
                 </html>";
 
-            // Rotation and resizing are declared as handled, so they keep this activity and page.
             webView.LoadDataWithBaseURL(null, htmlContent, "text/html", "UTF-8", null);
 
             homeButton = FindViewById<Button>(Resource.Id.buttonHome);

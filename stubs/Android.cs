@@ -1,6 +1,7 @@
 // Stand-in for Android, AndroidX and Xamarin.Essentials: a plain device that prints what it would show.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -16,7 +17,6 @@ namespace Android.Content
 {
     public class ComponentName { }
 
-    // The actions that the device's apps handle: a mail app, a dialer and a browser.
     public class PackageManager { public static HashSet<string> Actions = new() { Intent.ActionSendto, Intent.ActionDial, Intent.ActionView }; }
 
     public class Context
@@ -80,7 +80,7 @@ namespace Android.App
             return (T)view;
         }
 
-        // Launches the app, then taps each link in the WebView or clicks each view named by its id.
+        // Launches the app, then taps links in the WebView, clicks views named by id or rotates.
         public static void Main(string[] taps)
         {
             Activity activity = new lanteren.com.MainActivity();
@@ -93,7 +93,8 @@ namespace Android.App
 #pragma warning disable CS0612
                     webView.WebViewClient.ShouldOverrideUrlLoading(webView, tap);
                 }
-                else activity.FindViewById<View>((int)typeof(lanteren.com.Resource.Id).GetField(tap).GetValue(null)).PerformClick();
+                else if (tap != "rotate") activity.FindViewById<View>((int)typeof(lanteren.com.Resource.Id).GetField(tap).GetValue(null)).PerformClick();
+                else if (!typeof(lanteren.com.MainActivity).GetCustomAttribute<ActivityAttribute>().ConfigurationChanges.HasFlag(ConfigChanges.Orientation | ConfigChanges.ScreenSize)) (activity = new lanteren.com.MainActivity()).OnCreate(null);
             }
         }
     }

@@ -40,5 +40,5 @@ public class MainActivityTests
     }
 
     [Fact]
-    public void OtherLinkLoadsInWebView() => Assert.Equal("load https://www.association-site.example/contact", Run("https://www.association-site.example/contact")[^1]);
+    public void OtherLinkLoadsInWebView() => Assert.Equal("load https://www.association-site.example/contact", Run("https://www.association-site.example/contact", "rotate")[^1]);
 }

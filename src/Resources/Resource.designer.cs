@@ -1,4 +1,3 @@
-// As Xamarin's build generates it, with the ids that aapt gives.
 namespace lanteren.com
 {
     public partial class Resource
